@@ -53,7 +53,7 @@ public class Tweener : UnityEngine.MonoBehaviour {
         yield return new UnityEngine.WaitForSeconds(delay);
         while (t < time) {
             t += UnityEngine.Time.deltaTime;
-            UnityEngine.Color ct = new UnityEngine.Color(c.r, c.g, c.b, c.a - t / time);
+            UnityEngine.Color ct = new UnityEngine.Color(c.r, c.g, c.b, (1f - t / time) * c.a + t / time * target);
             go.renderer.material.color = ct;
             yield return (object)0;
         }
