@@ -41,6 +41,7 @@ public class JobTests {
         box.AddComponent<Renderer>();
         SpriteRenderer sprite = new GameObject().AddComponent<SpriteRenderer>();
         Vector3 one = new Vector3(1f, 1f, 1f), target = new Vector3(2f, 4f, 6f);
+        box.transform.position = one;
         Tweener.MoveTo(box, target, 1f, 0.5f);
         Tweener.ScaleTo(box, target, 1f, 0.5f);
         Tweener.RotateTo(box, target, 1f, 0.5f);
@@ -49,10 +50,10 @@ public class JobTests {
         (Vector3, Vector3, Vector3, float, Color) State() => (box.transform.position, box.transform.localScale,
             box.transform.localEulerAngles, box.renderer.material.color.a, sprite.color);
         Play(1);
-        Assert.Equal((new Vector3(0f, 0f, 0f), one, new Vector3(0f, 0f, 0f), 1f, Color.white), State());
+        Assert.Equal((one, one, new Vector3(0f, 0f, 0f), 1f, Color.white), State());
         Play(2);
         Vector3 half = new Vector3(1f, 2f, 3f);
-        Assert.Equal((half, Vector3.Slerp(one, target, 0.5f), half, 0.75f, new Color(1f, 0.5f, 0.5f, 1f)), State());
+        Assert.Equal((new Vector3(1.5f, 2.5f, 3.5f), Vector3.Slerp(one, target, 0.5f), half, 0.75f, new Color(1f, 0.5f, 0.5f, 1f)), State());
         Play(3);
         Assert.Equal((target, target, target, 0.5f, Color.red), State());
     }

@@ -75,10 +75,11 @@ namespace UnityEngine {
         public static Vector3 Slerp(Vector3 a, Vector3 b, float t) {
             double s = Math.Clamp(t, 0f, 1f), la = Length(a), lb = Length(b);
             double angle = la * lb == 0 ? 0 : Math.Acos(Math.Clamp(Dot(a, b) / (la * lb), -1, 1)), sin = Math.Sin(angle);
-            if (sin < 1e-6) return Mix(a, 1 - s, b, s);
+            if (sin < 1e-6) return Lerp(a, b, t);
             double length = (1 - s) * la + s * lb;
             return Mix(a, length * Math.Sin((1 - s) * angle) / (sin * la), b, length * Math.Sin(s * angle) / (sin * lb));
         }
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { double s = Math.Clamp(t, 0f, 1f); return Mix(a, 1 - s, b, s); }
         private static double Dot(Vector3 a, Vector3 b) => (double)a.x * b.x + (double)a.y * b.y + (double)a.z * b.z;
         private static double Length(Vector3 v) => Math.Sqrt(Dot(v, v));
         private static Vector3 Mix(Vector3 a, double wa, Vector3 b, double wb) => new Vector3((float)(a.x * wa + b.x * wb), (float)(a.y * wa + b.y * wb), (float)(a.z * wa + b.z * wb));

@@ -27,7 +27,7 @@ public class Tweener : UnityEngine.MonoBehaviour {
         yield return new UnityEngine.WaitForSeconds(delay);
         while (t < time) {
             t += UnityEngine.Time.deltaTime;
-            go.transform.position = UnityEngine.Vector3.Slerp(pos, target, t / time);
+            go.transform.position = UnityEngine.Vector3.Lerp(pos, target, t / time);
             yield return (object)0;
         }
     }
