@@ -4,18 +4,18 @@ public class Tweener : UnityEngine.MonoBehaviour {
     public static Tweener instance = null;
     public static Tweener Instance {
         get {
-            if ((UnityEngine.Object)instance == (UnityEngine.Object)null) {
+            if (instance == null) {
                 Init();
             }
             return instance;
         }
     }
     public static void Init() {
-        if ((UnityEngine.Object)instance == (UnityEngine.Object)null) {
-            UnityEngine.GameObject a = new UnityEngine.GameObject();
-            ((UnityEngine.Object)a).name = "Tweener";
-            UnityEngine.Object.DontDestroyOnLoad((UnityEngine.Object)a);
-            instance = a.AddComponent<Tweener>();
+        if (instance == null) {
+            UnityEngine.GameObject go = new UnityEngine.GameObject();
+            go.name = "Tweener";
+            UnityEngine.Object.DontDestroyOnLoad(go);
+            instance = go.AddComponent<Tweener>();
         }
     }
     public static void MoveTo(UnityEngine.GameObject go, UnityEngine.Vector3 target, float time, float delay = 0) {
