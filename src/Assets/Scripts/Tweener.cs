@@ -35,12 +35,12 @@ public class Tweener : UnityEngine.MonoBehaviour {
         instance.StartCoroutine(GoScaleTo(go, target, time, delay));
     }
     private static System.Collections.IEnumerator GoScaleTo(UnityEngine.GameObject go, UnityEngine.Vector3 target, float time, float delay = 0) {
-        UnityEngine.Vector3 pos = go.transform.localScale;
+        UnityEngine.Vector3 scale = go.transform.localScale;
         float t = 0f;
         yield return new UnityEngine.WaitForSeconds(delay);
         while (t < time) {
             t += UnityEngine.Time.deltaTime;
-            go.transform.localScale = UnityEngine.Vector3.Slerp(pos, target, t / time);
+            go.transform.localScale = UnityEngine.Vector3.Slerp(scale, target, t / time);
             yield return (object)0;
         }
     }
