@@ -53,8 +53,7 @@ public class Tweener : UnityEngine.MonoBehaviour {
         yield return new UnityEngine.WaitForSeconds(delay);
         while (t < time) {
             t += UnityEngine.Time.deltaTime;
-            UnityEngine.Color ct = new UnityEngine.Color(c.r, c.g, c.b, (1f - t / time) * c.a + t / time * target);
-            go.renderer.material.color = ct;
+            go.renderer.material.color = new UnityEngine.Color(c.r, c.g, c.b, (1f - t / time) * c.a + t / time * target);
             yield return (object)0;
         }
     }
