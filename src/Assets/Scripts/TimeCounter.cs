@@ -10,7 +10,7 @@ public class TimeCounter : UnityEngine.MonoBehaviour {
     }
     private System.Collections.IEnumerator SetPosition() {
         yield return new UnityEngine.WaitForEndOfFrame();
-        UnityEngine.Texture2D pix = new UnityEngine.Texture2D(2, (int)UnityEngine.Camera.main.pixelHeight / 2);
+        UnityEngine.Texture2D pix = new UnityEngine.Texture2D(2, UnityEngine.Camera.main.pixelHeight / 2);
         pix.ReadPixels(new UnityEngine.Rect(UnityEngine.Camera.main.pixelWidth / 2f, 0f, 2f, UnityEngine.Camera.main.pixelHeight / 2f), 0, 0);
         bool lineFound = false;
         int i = 0;
@@ -20,7 +20,7 @@ public class TimeCounter : UnityEngine.MonoBehaviour {
                 lineFound = true;
             }
             if (c != UnityEngine.Color.white && lineFound) {
-                ((UnityEngine.Component)timeText).GetComponent<UnityEngine.RectTransform>().anchoredPosition = new UnityEngine.Vector2(0f, (float)(-(i + 2)));
+                timeText.GetComponent<UnityEngine.RectTransform>().anchoredPosition = new UnityEngine.Vector2(0f, -(i + 2));
                 break;
             }
             i++;
@@ -29,9 +29,9 @@ public class TimeCounter : UnityEngine.MonoBehaviour {
     public void SetTime(int time) {
         this.time = time;
         if (time == 0) {
-            ((UnityEngine.Behaviour)timeText).enabled = false;
+            timeText.enabled = false;
         } else {
-            ((UnityEngine.Behaviour)timeText).enabled = true;
+            timeText.enabled = true;
         }
         UpdateColor();
         timeText.text = time.ToString();
@@ -64,9 +64,9 @@ public class TimeCounter : UnityEngine.MonoBehaviour {
     }
     private void UpdateColor() {
         if (time <= 5) {
-            ((UnityEngine.UI.Graphic)timeText).color = UnityEngine.Color.red;
+            timeText.color = UnityEngine.Color.red;
         } else {
-            ((UnityEngine.UI.Graphic)timeText).color = UnityEngine.Color.yellow;
+            timeText.color = UnityEngine.Color.yellow;
         }
     }
 }
